@@ -49,7 +49,10 @@ public class GameController : MonoBehaviour {
 		TextAsset newPlist = Resources.Load ("WorldData") as TextAsset;
 		processTextData (newPlist.text);
 
-		LoadNextPanel ();
+		// A new building's intro plays first, and its end loads the first panel.
+		if (currentPanel == null) {
+			LoadNextPanel ();
+		}
 	}
 	
 	// Update is called once per frame

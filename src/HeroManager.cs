@@ -131,7 +131,15 @@ public class HeroManager : MonoBehaviour {
 	}
 
 	public static List<Hero> getHeroesByPower(string power) {
-
+		if (heroList != null) {
+			List<Hero> poweredHeroes = new List<Hero> ();
+			foreach (Hero hero in heroList) {
+				if (hero.data.power1 == power || hero.data.power2 == power) {
+					poweredHeroes.Add (hero);
+				}
+			}
+			return poweredHeroes;
+		}
 		return null;
 	}
 

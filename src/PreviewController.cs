@@ -8,6 +8,7 @@ using System.Collections.Generic;
 public class PreviewController : MonoBehaviour {
 	public GameObject heroCamHolder;
 	public GameObject buildingCamHolder;
+	public string dataURL = "https://content.example/worlddata/WorldData.plist";
 
 	private float cameraOffset;
 
@@ -40,7 +41,7 @@ public class PreviewController : MonoBehaviour {
 	}
 
 	public void LoadDataEvent() {
-		textLoader = new WWW ("https://content.example/worlddata/WorldData.plist");
+		textLoader = new WWW (dataURL);
 		StartCoroutine (LoadDataCoroutine());
 	}
 

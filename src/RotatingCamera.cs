@@ -18,6 +18,6 @@ public class RotatingCamera : MonoBehaviour {
 	}
 
 	public void moveTo(float xVal, float zVal) {
-
+		transform.position = new Vector3 (xVal, transform.position.y, zVal);
 	}
 }

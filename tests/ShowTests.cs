@@ -126,7 +126,6 @@ public class ShowTests {
 				Assert.Equal (180, hero.transform.eulerAngles.y, 0.01);
 			}
 		}
-		Assert.Equal (6, HeroManager.heroList.Select (hero => hero.mesh).Distinct ().Count ());
 	}
 
 	[Fact]

@@ -17,12 +17,10 @@ namespace UnityEngine {
 	}
 
 	public class Material : Object {
-		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture> ();
+		readonly Dictionary<string, Texture> textures;
 
 		public Material (Material source) {
-			if (source != null) {
-				textures = new Dictionary<string, Texture> (source.textures);
-			}
+			textures = source == null ? new Dictionary<string, Texture> () : new Dictionary<string, Texture> (source.textures);
 		}
 
 		public void SetTexture (string name, Texture value) {

@@ -76,7 +76,8 @@ public class HeroManager : MonoBehaviour {
 
 	private void CreateHero(HeroData data) {
 		// Only M or F combined with N or L selects a prefab. Any other value creates no new
-		// instance.
+		// instance, and nothing is retextured or added.
+		Hero previousHero = newestHero;
 		if (data.gender == "M") {
 			if (data.size == "N") {
 				newestHero = Instantiate (boyHero);
@@ -89,6 +90,9 @@ public class HeroManager : MonoBehaviour {
 			} else if (data.size == "L") {
 				newestHero = Instantiate (girlHeroLarge);
 			}
+		}
+		if (newestHero == previousHero) {
+			return;
 		}
 
 		newestHero.updateTextures (currentIndex);

@@ -61,7 +61,7 @@ public class Panel_BuildingIntro : Panel {
 
 		// reset camera
 		cam.transform.localPosition = new Vector3(0f, 15f, -70f);
-		cam.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+		cam.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		// The holder goes back to the origin with zero rotation, so the next rotating-camera panel
 		// starts from a known pose.
 		camHolder.transform.position = new Vector3(0f, 0f, 0f);

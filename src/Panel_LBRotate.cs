@@ -26,7 +26,7 @@ public class Panel_LBRotate : Panel {
 		Camera cam = gc.rotatingCam;
 		cam.transform.localPosition = new Vector3(0f, 15f, -70f);
 		// A 12-degree pitch tilts the camera down toward the scene.
-		cam.transform.eulerAngles = new Vector3(12f, 0f, 0f);
+		cam.transform.localEulerAngles = new Vector3(12f, 0f, 0f);
 
 		camHolder = gc.rotatingCamHolder;
 		camHolder.transform.position = new Vector3(0f, 0f, 0f);

@@ -48,7 +48,9 @@ public class Panel_SlowWalk : Panel {
 	// update
 	public override void UpdatePanel() {
 		// Only x and z are tracked, so the holder stays on the ground plane.
-		camHolder.transform.position = new Vector3(theHero.gameObject.transform.position.x, 0f, theHero.gameObject.transform.position.z);
+		if (theHero != null) {
+			camHolder.transform.position = new Vector3(theHero.gameObject.transform.position.x, 0f, theHero.gameObject.transform.position.z);
+		}
 		// The holder turns at -4 degrees per second, 20 degrees over the five seconds.
 		camHolder.transform.eulerAngles = new Vector3(0f, camHolder.transform.eulerAngles.y - Time.deltaTime * 4f, 0f);
 

@@ -129,6 +129,20 @@ public class ShowTests {
 	}
 
 	[Fact]
+	public void HeroesOfAnotherGenderOrSizeGetNoPrefab () {
+		World.Reset ();
+		Program.BuildShow ();
+		Resources.folder = Directory.CreateTempSubdirectory ().FullName;
+		foreach (var (id, gender, size) in new[] { (1, "X", "N"), (2, "M", "N"), (3, "F", "S") }) {
+			World.Write (Resources.folder, $"Hero/{id}/HeroData.xml", ("gender", gender), ("index", id), ("name", "Hero"), ("power1", "P1"), ("power2", "P2"), ("size", size));
+		}
+		HeroManager.nextIndex = 3;
+		GameObject.FindGameObjectWithTag ("GameController").GetComponent<HeroManager> ().addPreviousHeroes ();
+
+		Assert.Equal (new[] { "2" }, HeroManager.heroList.Select (hero => hero.data.index));
+	}
+
+	[Fact]
 	public void NewBuildingPlaysItsIntroThenGoesHome () {
 		World.Reset ();
 		BuildingManager.currentIndex = 4;

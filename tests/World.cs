@@ -58,11 +58,12 @@ static class World {
 		return (float)Math.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z);
 	}
 
-	/// <summary>Writes a plist of integer keys, in the order given, as the parsers read them.</summary>
-	public static string Write (string folder, string path, params (string key, int value)[] pairs) {
+	/// <summary>Writes a plist of string and integer keys, in the order given, as the parsers read them.</summary>
+	public static string Write (string folder, string path, params (string key, object value)[] pairs) {
 		string file = Path.Combine (folder, path);
 		Directory.CreateDirectory (Path.GetDirectoryName (file));
-		File.WriteAllText (file, "<plist>\n<dict>\n" + string.Concat (pairs.Select (pair => $"\t<key>{pair.key}</key>\n\t<integer>{pair.value}</integer>\n")) + "</dict>\n</plist>\n");
+		File.WriteAllText (file, "<plist>\n<dict>\n" + string.Concat (pairs.Select (pair => (pair.key, pair.value, type: pair.value is string ? "string" : "integer"))
+			.Select (pair => $"\t<key>{pair.key}</key>\n\t<{pair.type}>{pair.value}</{pair.type}>\n")) + "</dict>\n</plist>\n");
 		return file;
 	}
 }

@@ -51,15 +51,14 @@ public class Building : MonoBehaviour {
 	}
 
 	public void buildFromData(BuildingData data, Vector3 newLocation) {
-		string floorString = data.floors;
 		// Wall height in scale units is 0.082 + 0.8799 per floor + 0.345. For example, 3 floors
 		// gives 3.0667. int.Parse throws if floors is not a whole number.
-		float floors = 0.082f + (0.8799f * int.Parse(floorString)) + 0.345f;
+		float wallHeight = 0.082f + (0.8799f * int.Parse(data.floors)) + 0.345f;
 
-		front.transform.localScale = new Vector3(front.transform.localScale.x, front.transform.localScale.y, floors);
-		back.transform.localScale = new Vector3(back.transform.localScale.x, back.transform.localScale.y, floors);
-		right.transform.localScale = new Vector3(right.transform.localScale.x, right.transform.localScale.y, floors);
-		left.transform.localScale = new Vector3(left.transform.localScale.x, left.transform.localScale.y, floors);
+		front.transform.localScale = new Vector3(front.transform.localScale.x, front.transform.localScale.y, wallHeight);
+		back.transform.localScale = new Vector3(back.transform.localScale.x, back.transform.localScale.y, wallHeight);
+		right.transform.localScale = new Vector3(right.transform.localScale.x, right.transform.localScale.y, wallHeight);
+		left.transform.localScale = new Vector3(left.transform.localScale.x, left.transform.localScale.y, wallHeight);
 
 		// Each wall is centred at half its height (scale z * 5), so its base stays on the ground.
 		// The top sits at the full height (scale z * 10). For example, scale 3.0667 puts the walls
@@ -89,7 +88,7 @@ public class Building : MonoBehaviour {
 		// Gravity is held off while textures are applied; DropIn turns it back on.
 		this.GetComponent<Rigidbody>().useGravity = false;
 
-		UnityEngine.Texture theTexture = Resources.Load ("Building/" + id + "/building") as Texture;
+		Texture theTexture = Resources.Load ("Building/" + id + "/building") as Texture;
 
 		front.GetComponent<Renderer>().material.SetTexture("_MainTex", theTexture);
 		back.GetComponent<Renderer>().material.SetTexture("_MainTex", theTexture);

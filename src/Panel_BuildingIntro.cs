@@ -22,12 +22,12 @@ public class Panel_BuildingIntro : Panel {
 		GameController gc = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>();
 		gc.ShowRotatingCam();
 
-		camHolder = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>().rotatingCamHolder;
+		camHolder = gc.rotatingCamHolder;
 		// The holder is the orbit pivot, and the camera offset below is local to it, so this point
 		// becomes the centre of the orbit.
 		camHolder.transform.position = new Vector3(-5000f, 0f, 0f);
 
-		cam = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameController>().rotatingCam;
+		cam = gc.rotatingCam;
 		cam.transform.localPosition = new Vector3(0f, 70f, -90f);
 		// LookAt takes world coordinates, so the camera aims at the pivot whatever its local
 		// offset is.

@@ -47,7 +47,7 @@ public class Panel_DanceParty : Panel {
 	private void Hero1(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(0, 0f, -52f));
-			hero.AssignMecanimAction("Dance");
+			hero.AssignMecanimAction(Constants.ACTION_DANCE);
 			
 			// The camera aims 4 units above the first hero's position as it is after MoveTo, so
 			// MoveTo has to run first.
@@ -59,14 +59,14 @@ public class Panel_DanceParty : Panel {
 	private void Hero2(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(7f, 0f, -45f));
-			hero.AssignMecanimAction("Dance");
+			hero.AssignMecanimAction(Constants.ACTION_DANCE);
 		}
 	}
 
 	private void Hero3(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(-7f, 0f, -45f));
-			hero.AssignMecanimAction("Dance");
+			hero.AssignMecanimAction(Constants.ACTION_DANCE);
 		}
 	}
 }

@@ -81,9 +81,9 @@ public class Panel_Fight : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(-45f, 0f, -63.3f));
 			hero.RotateTo(new Vector3(0f, 130f, 0f));
-			hero.AssignMecanimAction("PowerUp");
+			hero.AssignMecanimAction(Constants.ACTION_POWER_UP);
 			// The winner's timed action gets 3, against 1 for each of the three losers.
-			hero.AssignTimedMecanimAction("Win", 3f);
+			hero.AssignTimedMecanimAction(Constants.ACTION_WIN, 3f);
 		}
 	}
 
@@ -91,16 +91,16 @@ public class Panel_Fight : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(-47.9f, 0f, -47f));
 			hero.RotateTo(new Vector3(0f, 30f, 0f));
-			hero.AssignMecanimAction("DukesUp");
-			hero.AssignTimedMecanimAction("PassOut", 1f);
+			hero.AssignMecanimAction(Constants.ACTION_DUKES_UP);
+			hero.AssignTimedMecanimAction(Constants.ACTION_PASS_OUT, 1f);
 		}
 	}
 
 	private void Hero3(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(-58.2f, 0f, -44.7f));
-			hero.AssignMecanimAction("DukesUp");
-			hero.AssignTimedMecanimAction("PassOut", 1f);
+			hero.AssignMecanimAction(Constants.ACTION_DUKES_UP);
+			hero.AssignTimedMecanimAction(Constants.ACTION_PASS_OUT, 1f);
 			hero.RotateTo(new Vector3(0f, -25f, 0f));
 		}
 	}
@@ -108,8 +108,8 @@ public class Panel_Fight : Panel {
 	private void Hero4(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(-60f, 0f, -55f));
-			hero.AssignMecanimAction("DukesUp");
-			hero.AssignTimedMecanimAction("PassOut", 1f);
+			hero.AssignMecanimAction(Constants.ACTION_DUKES_UP);
+			hero.AssignTimedMecanimAction(Constants.ACTION_PASS_OUT, 1f);
 			hero.RotateTo(new Vector3(0f, -30f, 0f));
 		}
 	}

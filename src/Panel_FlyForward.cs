@@ -48,7 +48,7 @@ public class Panel_FlyForward : Panel {
 		cam.transform.localPosition = new Vector3(0f, -1f, -9f);
 		cam.transform.localEulerAngles = new Vector3(-15f, 0f, 0f);
 
-		theHero.AssignBlenderAction("FlyingPose1");
+		theHero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 
 		theHero.AnimateForward(15f);
 

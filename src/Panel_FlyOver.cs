@@ -71,7 +71,7 @@ public class Panel_FlyOver : Panel {
 			// 19, with forward values 20, 25 and 18, so they fly staggered.
 			hero.MoveTo(new Vector3(xVal, 15f, zVal + 40f));
 			
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.AnimateForward(20f);
 		}
 	}
@@ -79,7 +79,7 @@ public class Panel_FlyOver : Panel {
 	private void Hero2(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(xVal - 5f, 25f, zVal + 40f));
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.AnimateForward(25f);
 		}
 	}
@@ -88,7 +88,7 @@ public class Panel_FlyOver : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(xVal + 5f, 19f, zVal + 40f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.AnimateForward(18f);
 		}
 	}

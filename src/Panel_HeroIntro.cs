@@ -33,7 +33,7 @@ public class Panel_HeroIntro : Panel {
 
 		// At z = -15, the hero stands 9 units in front of the holder at z = -24.
 		HeroManager.newestHero.gameObject.transform.position = new Vector3(0f, 0f, -15f);
-		HeroManager.newestHero.AssignBlenderAction("Landing");
+		HeroManager.newestHero.AssignBlenderAction(Constants.ACTION_LANDING);
 
 	} // constructor
 

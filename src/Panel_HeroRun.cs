@@ -37,7 +37,7 @@ public class Panel_HeroRun : Panel {
 		// attached.
 		camHolder.transform.parent = theHero.gameObject.transform;
 
-		theHero.AssignMecanimAction("Run");
+		theHero.AssignMecanimAction(Constants.ACTION_RUN);
 		
 		if (heroes != null) {
 			for (int i = 0; i < heroes.Count; i++) {

@@ -76,21 +76,21 @@ public class Panel_LBRotate : Panel {
 	private void Hero1(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(-23.8f, 0f, 3.4f));
-			hero.AssignMecanimAction("Jog");
+			hero.AssignMecanimAction(Constants.ACTION_JOG);
 		}
 	}
 
 	private void Hero2(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(0f, 0f, -15f));
-			hero.AssignMecanimAction("DukesUp");
+			hero.AssignMecanimAction(Constants.ACTION_DUKES_UP);
 		}
 	}
 
 	private void Hero3(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(50.8f, 0f, 1.1f));
-			hero.AssignMecanimAction("Run");
+			hero.AssignMecanimAction(Constants.ACTION_RUN);
 			hero.RotateTo(new Vector3(0f, 20f, 0f));
 		}
 	}
@@ -98,7 +98,7 @@ public class Panel_LBRotate : Panel {
 	private void Hero4(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(10.9f, 0f, -33.9f));
-			hero.AssignBlenderAction("TakeOff");
+			hero.AssignBlenderAction(Constants.ACTION_TAKE_OFF);
 			hero.RotateTo(new Vector3(0f, 30f, 0f));
 		}
 	}
@@ -108,7 +108,7 @@ public class Panel_LBRotate : Panel {
 			// The only airborne hero starts 20 units up and flies forward at 40.
 			hero.MoveTo(new Vector3(-30f, 20f, 33.9f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.RotateTo(new Vector3(0f, -15f, 0f));
 			hero.AnimateForward(40f);
 		}

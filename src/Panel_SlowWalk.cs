@@ -72,7 +72,7 @@ public class Panel_SlowWalk : Panel {
 	private void Hero1(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(loc.x, 0f, loc.z));
-			hero.AssignMecanimAction("Jog");
+			hero.AssignMecanimAction(Constants.ACTION_JOG);
 			theHero = hero;
 
 			// set the camera target to the hero
@@ -86,14 +86,14 @@ public class Panel_SlowWalk : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(loc.x + 4f, 0f, loc.z + 4f));
 			// The small timed values, 0.1 and 0.05, stagger the second and third heroes' jog.
-			hero.AssignTimedMecanimAction("Jog", 0.1f);
+			hero.AssignTimedMecanimAction(Constants.ACTION_JOG, 0.1f);
 		}
 	}
 
 	private void Hero3(Hero hero) {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(loc.x - 3.5f, 0f, loc.z + 6f));
-			hero.AssignTimedMecanimAction("Jog", 0.05f);
+			hero.AssignTimedMecanimAction(Constants.ACTION_JOG, 0.05f);
 		}
 	}
 }

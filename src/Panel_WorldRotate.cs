@@ -70,7 +70,7 @@ public class Panel_WorldRotate : Panel {
 			// frame near eye height.
 			hero.MoveTo(new Vector3(0f, 140f, 0f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.RotateTo(new Vector3(0f, -90f, 0f));
 			hero.AnimateForward(40f);
 		}
@@ -80,7 +80,7 @@ public class Panel_WorldRotate : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(180f, 140f, 180f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.RotateTo(new Vector3(0f, 45f, 0f));
 			hero.AnimateForward(40f);
 		}
@@ -90,7 +90,7 @@ public class Panel_WorldRotate : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(80f, 140f, 80f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.RotateTo(new Vector3(10f, 30f, 0f));
 			hero.AnimateForward(40f);
 		}
@@ -100,7 +100,7 @@ public class Panel_WorldRotate : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(100f, 135f, 14f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.RotateTo(new Vector3(-5f, 133f, 0f));
 			hero.AnimateForward(40f);
 		}
@@ -110,7 +110,7 @@ public class Panel_WorldRotate : Panel {
 		if (hero != null) {
 			hero.MoveTo(new Vector3(0f, 150f, 0f));
 
-			hero.AssignBlenderAction("FlyingPose1");
+			hero.AssignBlenderAction(Constants.ACTION_FLYING_POSE1);
 			hero.RotateTo(new Vector3(0f, -75f, 0f));
 			hero.AnimateForward(40f);
 		}

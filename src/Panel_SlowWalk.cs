@@ -11,7 +11,7 @@ public class Panel_SlowWalk : Panel {
 
 	private Hero theHero;
 
-	// location heroes are assgined
+	// location heroes are assigned
 	Vector3 loc;
 
 	// constructor

@@ -59,7 +59,7 @@ public class PreviewController : MonoBehaviour {
 	}
 
 	private void processTextData(string data) {
-		string[] lines = textLoader.text.Split(new string[] { "<key>" }, System.StringSplitOptions.RemoveEmptyEntries);
+		string[] lines = data.Split(new string[] { "<key>" }, System.StringSplitOptions.RemoveEmptyEntries);
 
 		string nextBuilding = getIntegerFromData (lines [1]);
 		BuildingManager.nextIndex = int.Parse (nextBuilding);

@@ -62,8 +62,10 @@ static class World {
 	public static string Write (string folder, string path, params (string key, object value)[] pairs) {
 		string file = Path.Combine (folder, path);
 		Directory.CreateDirectory (Path.GetDirectoryName (file));
-		File.WriteAllText (file, "<plist>\n<dict>\n" + string.Concat (pairs.Select (pair => (pair.key, pair.value, type: pair.value is string ? "string" : "integer"))
-			.Select (pair => $"\t<key>{pair.key}</key>\n\t<{pair.type}>{pair.value}</{pair.type}>\n")) + "</dict>\n</plist>\n");
+		File.WriteAllText (file, "<plist>\n<dict>\n" + string.Concat (pairs.Select (pair => {
+			string type = pair.value is string ? "string" : "integer";
+			return $"\t<key>{pair.key}</key>\n\t<{type}>{pair.value}</{type}>\n";
+		})) + "</dict>\n</plist>\n");
 		return file;
 	}
 }
